@@ -137,6 +137,7 @@ public class MainMenuScript : MonoBehaviour {
 			PlayerPrefHandler.areaNumber = areaId;
 		} else {
 			productkey ="YOUR_UNLOCK_ALL_AREAS_PRODUCT_ID";
+			IOSDialog.Create ("Unlock all areas", "Buy the unlock of all areas?").OnComplete += onDialogClose;
 		}
 	}
 
