@@ -40,13 +40,13 @@ public class ControlButtonScript : UIBehaviour, IPointerDownHandler, IPointerUpH
 
 		switch (action) {
 		case myAction.right:				
-			GameObject.FindGameObjectWithTag ("Player").GetComponent<SimpleCarController> ().stopTuning ();
+			GameObject.FindGameObjectWithTag ("Player").GetComponent<SimpleCarController> ().stopTurning ();
 
 				break;
 
 		case myAction.left:
 
-			GameObject.FindGameObjectWithTag ("Player").GetComponent<SimpleCarController> ().stopTuning ();
+			GameObject.FindGameObjectWithTag ("Player").GetComponent<SimpleCarController> ().stopTurning ();
 
 				break;
 		}

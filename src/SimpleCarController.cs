@@ -17,7 +17,7 @@ public class SimpleCarController : MonoBehaviour {
 		steering = turningSpeed;
 	}
 
-	public void stopTuning () {
+	public void stopTurning () {
 		steering = 0;
 	}
 }
