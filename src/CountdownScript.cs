@@ -29,9 +29,7 @@ public class CountdownScript : MonoBehaviour {
 	private void updateImage(){
 		float t = Time.time - startTime;
 
-		int minutes = ((int)t / 60);
 		int seconds = ((int)t % 60);
-		int f = (int)(t * 100.0f) % 100;	
 		// After three whole seconds the race starts. Clearing the flag stops FixedUpdate calling
 		// this again.
 		if (seconds > 2) {
