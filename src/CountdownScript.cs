@@ -63,8 +63,6 @@ public class CountdownScript : MonoBehaviour {
 	public void startCounting(){
 		
 		gameMasterLoop=GameObject.FindGameObjectWithTag ("gamemasterloop").GetComponent<GameMasterLoop> ();
-		
-		startTime = Time.time;
 		countDownText.gameObject.SetActive (true);
 
 		countDownText.text = "3";
